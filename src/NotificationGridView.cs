@@ -49,7 +49,6 @@ namespace ANB_CaseManagement
 
 		public const int kGridColumns = 3;
 
-		private System.Windows.Forms.DataGridView dataGridView1;
 		private System.Windows.Forms.DataGridViewImageColumn priorityIcon;
 		private System.Windows.Forms.DataGridViewTextBoxColumn Msg;
 		private System.Windows.Forms.DataGridViewImageColumn Dismiss;
@@ -87,20 +86,19 @@ namespace ANB_CaseManagement
 		/// </summary>
 		private void InitializeComponent()
 		{
-			dataGridView1 = new DataGridView();
 			priorityIcon = new DataGridViewImageColumn();
 			Msg = new DataGridViewTextBoxColumn();
 			Dismiss = new DataGridViewImageColumn();
-			((System.ComponentModel.ISupportInitialize)dataGridView1).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this).BeginInit();
 			// 
-			// dataGridView1
+			// NotificationGridView
 			// 
-			dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { priorityIcon, Msg, Dismiss });
-			dataGridView1.Location = new System.Drawing.Point(0, 0);
-			dataGridView1.Name = "dataGridView1";
-			dataGridView1.Size = new System.Drawing.Size(240, 150);
-			dataGridView1.TabIndex = 0;
+			this.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { priorityIcon, Msg, Dismiss });
+			this.Location = new System.Drawing.Point(0, 0);
+			this.Name = "NotificationGridView";
+			this.Size = new System.Drawing.Size(240, 150);
+			this.TabIndex = 0;
 			// 
 			// priorityIcon
 			// 
@@ -121,7 +119,7 @@ namespace ANB_CaseManagement
 			Dismiss.HeaderText = "Dismiss";
 			Dismiss.Name = "Dismiss";
 			Dismiss.Visible = false;
-			((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
+			((System.ComponentModel.ISupportInitialize)this).EndInit();
 
 		}
 
