@@ -45,6 +45,7 @@ namespace ANB_CaseManagement.Dialogs
 			}
 
 			buttonCancel.Enabled = true;
+			this.FormClosing += AddChartOrDocumentDialog_FormClosing;
 
 			if (Thread.CurrentThread.CurrentUICulture.TextInfo.IsRightToLeft)
 			{
@@ -207,6 +208,17 @@ namespace ANB_CaseManagement.Dialogs
 					// user can correct the path.
 					this.DialogResult = DialogResult.None;
 				}
+			}
+		}
+
+		private void AddChartOrDocumentDialog_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// Mono closes the dialog as soon as buttonOK sets DialogResult.OK, before buttonOK_Click
+			// can reset it to keep the dialog open, so that close is refused here.
+			String sDocumentPath;
+			if (this.DialogResult == DialogResult.OK && GetDocumentPath(out sDocumentPath) >= 0 && !System.IO.File.Exists(sDocumentPath))
+			{
+				e.Cancel = true;
 			}
 		}
 
