@@ -24,28 +24,28 @@ namespace ANB_CaseManagement.Tests
 
 				Entity[] cases = query.GetAllCases();
 				Assert.Equal(new[] { "CASE-1001", "CASE-1002", "CASE-1003" }, cases.Select(c => c.id));
-				Assert.Equal("Harbour Fraud", TestServer.Prop(cases[0], "CaseName"));
-				Assert.Equal("jsmith", TestServer.Prop(cases[0], "CaseOwner"));
-				Assert.Equal("adavis", TestServer.Prop(cases[0], "Creator"));
-				Assert.Equal("North", TestServer.Prop(cases[0], "Region"));
+				Assert.Equal("Harbour Fraud", ANB_CaseManagementMain.GetPropertyValue(cases[0], "CaseName"));
+				Assert.Equal("jsmith", ANB_CaseManagementMain.GetPropertyValue(cases[0], "CaseOwner"));
+				Assert.Equal("adavis", ANB_CaseManagementMain.GetPropertyValue(cases[0], "Creator"));
+				Assert.Equal("North", ANB_CaseManagementMain.GetPropertyValue(cases[0], "Region"));
 
 				Entity[] tasks = query.GetAllTasks();
 				Assert.Equal(3, tasks.Length);
-				Assert.Equal("Review bank records", TestServer.Prop(tasks[0], "Subject"));
-				Assert.Equal("2027-01-15", TestServer.Prop(tasks[0], "DueDate"));
-				Assert.Null(TestServer.Prop(tasks[1], "DueDate"));
-				Assert.Equal("WO-5001", TestServer.Prop(tasks[0], "WorkObjectNumber"));
-				Assert.Equal("Analysts", TestServer.Prop(tasks[0], "QueueName"));
-				Assert.Equal("CASE-1001", TestServer.Prop(tasks[0], "CaseFolderID"));
-				Assert.Equal("InProgress", TestServer.Prop(tasks[0], "Status"));
+				Assert.Equal("Review bank records", ANB_CaseManagementMain.GetPropertyValue(tasks[0], "Subject"));
+				Assert.Equal("2027-01-15", ANB_CaseManagementMain.GetPropertyValue(tasks[0], "DueDate"));
+				Assert.Null(ANB_CaseManagementMain.GetPropertyValue(tasks[1], "DueDate"));
+				Assert.Equal("WO-5001", ANB_CaseManagementMain.GetPropertyValue(tasks[0], "WorkObjectNumber"));
+				Assert.Equal("Analysts", ANB_CaseManagementMain.GetPropertyValue(tasks[0], "QueueName"));
+				Assert.Equal("CASE-1001", ANB_CaseManagementMain.GetPropertyValue(tasks[0], "CaseFolderID"));
+				Assert.Equal("InProgress", ANB_CaseManagementMain.GetPropertyValue(tasks[0], "Status"));
 
 				Assert.Equal(3, query.GetNotifications("ALL").Length);
 				Assert.Equal(new[] { "NOT-1", "NOT-3" }, query.GetNotifications("UNREAD").Select(n => n.id));
 				Assert.Equal(new[] { "NOT-2" }, query.GetNotifications("read").Select(n => n.id));
 
 				Entity[] comments = query.getAllTaskComments("CASE-1001", "TASK-2001", "WO-5001");
-				Assert.Equal(new[] { "Started on the statements.", "Please include the savings account." }, comments.Select(c => TestServer.Prop(c, "CommentText")));
-				Assert.Equal("jsmith", TestServer.Prop(comments[0], "Creator"));
+				Assert.Equal(new[] { "Started on the statements.", "Please include the savings account." }, comments.Select(c => ANB_CaseManagementMain.GetPropertyValue(c, "CommentText")));
+				Assert.Equal("jsmith", ANB_CaseManagementMain.GetPropertyValue(comments[0], "Creator"));
 				Assert.Empty(query.getAllTaskComments("CASE-1001", "TASK-2002", "WO-5002") ?? new Entity[0]);
 			}
 		}
@@ -59,10 +59,10 @@ namespace ANB_CaseManagement.Tests
 				CMCommandServiceClient command = server.Command();
 
 				command.AddTaskComment("WO-5002", "Analysts", "First look done.");
-				Assert.Equal("First look done.", TestServer.Prop(query.getAllTaskComments("CASE-1001", "TASK-2002", "WO-5002").Single(), "CommentText"));
+				Assert.Equal("First look done.", ANB_CaseManagementMain.GetPropertyValue(query.getAllTaskComments("CASE-1001", "TASK-2002", "WO-5002").Single(), "CommentText"));
 
 				command.UpdateTaskStatus("WO-5002", "Analysts", "Complete");
-				Assert.Equal("Complete", TestServer.Prop(query.GetAllTasks()[1], "Status"));
+				Assert.Equal("Complete", ANB_CaseManagementMain.GetPropertyValue(query.GetAllTasks()[1], "Status"));
 
 				command.UpdateNotificationReadStatus("NOT-1", true);
 				Assert.Equal(new[] { "NOT-3" }, query.GetNotifications("UNREAD").Select(n => n.id));
@@ -71,8 +71,8 @@ namespace ANB_CaseManagement.Tests
 
 				query.SendNotification("CaseReview", "CASE-1002", "TASK-2003", new[] { "Priority", "Region" });
 				Entity sent = query.GetNotifications("UNREAD").Last();
-				Assert.Equal("CaseReview: Quarry Theft - Interview the site manager", TestServer.Prop(sent, "Subject"));
-				Assert.Equal("Priority: Medium\nRegion: South\n", TestServer.Prop(sent, "Content"));
+				Assert.Equal("CaseReview: Quarry Theft - Interview the site manager", ANB_CaseManagementMain.GetPropertyValue(sent, "Subject"));
+				Assert.Equal("Priority: Medium\nRegion: South\n", ANB_CaseManagementMain.GetPropertyValue(sent, "Content"));
 			}
 		}
 

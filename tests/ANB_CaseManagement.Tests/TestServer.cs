@@ -39,31 +39,51 @@ namespace ANB_CaseManagement.Tests
 			return new EndpointAddress(Location + "/" + ContextRoot + "/" + sService);
 		}
 
+		/// <summary>
+		/// The test's own clients make their calls with no synchronization context: under Mono the
+		/// HTTP client may otherwise wait for the message loop that the calling thread blocks.
+		/// </summary>
 		public CMQueryServiceClient Query()
 		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext(null);
 			return new CMQueryServiceClient(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 26 }, Address("ICMQueryService"));
 		}
 
 		public CMCommandServiceClient Command()
 		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext(null);
 			return new CMCommandServiceClient(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 26 }, Address("ICMCommandService"));
 		}
 
 		/// <summary>
-		/// The first value of the named property in any of the entity's groups, or null.
+		/// The plug-in as the host creates it, with a settings file that points at this server.
+		/// Its worker reports back through the message loop, as under the host.
 		/// </summary>
-		public static string Prop(Entity entity, string sName)
+		public ANB_CaseManagementMain StartPlugin()
 		{
-			foreach (PropertyGroup group in entity.propertyGroups ?? new PropertyGroup[0])
-				foreach (Property property in group.properties ?? new Property[0])
-					if (property.name == sName && property.values != null && property.values.Length > 0)
-						return property.values[0].value;
-			return null;
+			WriteSettings("<solution>Test</solution><caseManagerLocation>" + Location + "</caseManagerLocation><webServiceContextRoot>" + ContextRoot + "</webServiceContextRoot>");
+			System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+			return new ANB_CaseManagementMain();
+		}
+
+		public static string SettingsFile
+		{
+			get { return Path.Combine(Path.GetTempPath(), "ICMsettings.xml"); }
+		}
+
+		/// <summary>
+		/// Writes the elements one to a line, as in the shipped file: the plug-in's reader moves
+		/// past an element that directly follows the one it has just read.
+		/// </summary>
+		public static void WriteSettings(string sElements)
+		{
+			File.WriteAllText(SettingsFile, "<?xml version=\"1.0\"?>\n<ICMsettings>\n" + sElements.Replace("><", ">\n<") + "\n</ICMsettings>\n");
 		}
 
 		public void Dispose()
 		{
 			m_host.Close();
+			File.Delete(SettingsFile);
 		}
 	}
 }
