@@ -332,6 +332,7 @@ namespace ANB_CaseManagement
 				return;
 			}
 
+			CM_TASK[] cmTasks = Array.ConvertAll(tasks, ToTask);
 			m_caseProperties.Clear();
 			foreach (Entity entity in cases)
 			{
@@ -340,9 +341,8 @@ namespace ANB_CaseManagement
 				TreeNode caseNode = m_treeView.Nodes.Add(cmCase.CaseName);
 				caseNode.Tag = cmCase;
 
-				foreach (Entity taskEntity in tasks)
+				foreach (CM_TASK cmTask in cmTasks)
 				{
-					CM_TASK cmTask = ToTask(taskEntity);
 					if (cmTask.CaseFolderID == cmCase.ID)
 					{
 						caseNode.Nodes.Add(cmTask.Subject).Tag = cmTask;
@@ -352,12 +352,9 @@ namespace ANB_CaseManagement
 			m_treeView.ExpandAll();
 
 			m_notifications = new List<CM_NOTIFICATION>(Array.ConvertAll(notifications, ToNotification));
-			foreach (CM_NOTIFICATION cmNotification in m_notifications)
-			{
-				m_gridView.Rows.Add(null, cmNotification.Subject, null);
-			}
 			for (int i = 0; i < m_notifications.Count; i++)
 			{
+				m_gridView.Rows.Add(null, m_notifications[i].Subject, null);
 				ShowReadState(i);
 			}
 		}
