@@ -577,13 +577,18 @@ namespace ANB_CaseManagement
 			{
 				foreach (Property property in group.properties ?? new Property[0])
 				{
-					if (property.name == sName && property.values != null && property.values.Length > 0)
+					if (property.name == sName && FirstValue(property) != null)
 					{
-						return property.values[0].value;
+						return FirstValue(property);
 					}
 				}
 			}
 			return null;
+		}
+
+		private static String FirstValue(Property property)
+		{
+			return (property.values != null && property.values.Length > 0) ? property.values[0].value : null;
 		}
 
 		private static String GetStringValue(Entity entity, String sName)
@@ -632,7 +637,7 @@ namespace ANB_CaseManagement
 					CM_CASE_PROPERTY cmProperty = new CM_CASE_PROPERTY();
 					cmProperty.CaseID = entity.id;
 					cmProperty.Name = property.name;
-					cmProperty.Value = (property.values != null && property.values.Length > 0) ? property.values[0].value : "";
+					cmProperty.Value = FirstValue(property) ?? "";
 					properties.Add(cmProperty);
 				}
 			}

@@ -145,6 +145,17 @@ namespace ICMServer
 			return doc;
 		}
 
+		/// <summary>
+		/// The document, which must be checked out, or must not be.
+		/// </summary>
+		DocumentRecord FindDocument(string caseId, string folder, string name, bool checkedOut)
+		{
+			DocumentRecord doc = FindDocument(caseId, folder, name);
+			if (doc.CheckedOut != checkedOut)
+				throw Fault("The document " + name + (checkedOut ? " is not checked out" : " is already checked out"));
+			return doc;
+		}
+
 		public GetHelloResponse GetHello(GetHelloRequest request)
 		{
 			return new GetHelloResponse(request.Message);
@@ -387,10 +398,7 @@ namespace ICMServer
 		{
 			lock (store)
 			{
-				DocumentRecord doc = FindDocument(request.CaseId, request.CaseSubFolderName, request.DocName);
-				if (doc.CheckedOut)
-					throw Fault("The document " + request.DocName + " is already checked out");
-				doc.CheckedOut = true;
+				FindDocument(request.CaseId, request.CaseSubFolderName, request.DocName, false).CheckedOut = true;
 				return new CheckOutResponse();
 			}
 		}
@@ -399,10 +407,7 @@ namespace ICMServer
 		{
 			lock (store)
 			{
-				DocumentRecord doc = FindDocument(request.CaseId, request.CaseSubFolderName, request.DocName);
-				if (!doc.CheckedOut)
-					throw Fault("The document " + request.DocName + " is not checked out");
-				doc.CheckedOut = false;
+				FindDocument(request.CaseId, request.CaseSubFolderName, request.DocName, true).CheckedOut = false;
 				return new CancelCheckOutResponse();
 			}
 		}
@@ -411,9 +416,7 @@ namespace ICMServer
 		{
 			lock (store)
 			{
-				DocumentRecord doc = FindDocument(request.CaseId, request.CaseSubFolderName, request.DocName);
-				if (!doc.CheckedOut)
-					throw Fault("The document " + request.DocName + " is not checked out");
+				DocumentRecord doc = FindDocument(request.CaseId, request.CaseSubFolderName, request.DocName, true);
 				doc.Content = request.DocContent ?? new byte[0];
 				doc.CheckedOut = false;
 				return new CheckInResponse();
