@@ -63,7 +63,8 @@ namespace ANB_CaseManagement.ListViews
 
 		/// <summary>
 		/// This is the size of the per-column sort-direction array. Column indexes at or above it
-		/// are rejected by the accessors below. Negative indexes are not checked.
+		/// are rejected by the accessors below and ignored by a header click. Negative indexes are
+		/// not checked.
 		/// </summary>
 		public const int MaxColumns = 10;
 
@@ -225,6 +226,11 @@ namespace ANB_CaseManagement.ListViews
 		{
 			// Set the sortColumn to reverse sortOrder.
 			// Set the sort column to 0th based index of clicked column.
+			// Columns from MaxColumns on have no stored direction, so a click on them is ignored.
+			if (e.Column >= MaxColumns)
+			{
+				return;
+			}
 
 			if (e.Column != sortColumn)
 			{

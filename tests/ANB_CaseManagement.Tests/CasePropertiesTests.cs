@@ -120,6 +120,12 @@ namespace ANB_CaseManagement.Tests
 				Assert.Equal(-1, lv.GetColumnWidth(CaseManagementListView.MaxColumns));
 				lv.SetColumnWidth(CaseManagementListView.MaxColumns, 10);
 				Assert.Equal(80, lv.GetColumnWidth(0));
+
+				// A click on a header from MaxColumns on leaves the sort as it was.
+				while (lv.Columns.Count <= CaseManagementListView.MaxColumns)
+					lv.Columns.Add("Extra");
+				ClickColumn(lv, CaseManagementListView.MaxColumns);
+				Assert.Equal(nLast, lv.GetSortColumn());
 			}
 		}
 	}
