@@ -77,7 +77,7 @@ namespace ANB_CaseManagement.TreeViews
 			}
 
 			// Draw node text.
-			TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, e.Bounds, color, TextFormatFlags.Default);
+			TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, boundsRect, color, TextFormatFlags.Default);
 		}
 	}
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ANB_CaseManagement.Dialogs;
 using ANB_CaseManagement.ICMQueryServiceReference;
@@ -132,6 +134,29 @@ namespace ANB_CaseManagement.Tests
 				Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(58, 8).ToArgb());
 				tree.Draw(g, tree.Nodes[1]);
 				Assert.Equal(SystemColors.Window.ToArgb(), bitmap.GetPixel(58, 8).ToArgb());
+
+				// Right to left, the highlight and the text are both mirrored into the right half.
+				CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo("ar-SA");
+				tree.Width = 120;
+				try
+				{
+					using (Bitmap mirrored = new Bitmap(120, 16))
+					using (Graphics gMirrored = Graphics.FromImage(mirrored))
+					{
+						tree.Draw(gMirrored, tree.Nodes[0]);
+						Assert.Equal(SystemColors.Highlight.ToArgb(), mirrored.GetPixel(118, 8).ToArgb());
+						for (int x = 0; x < 60; x++)
+						{
+							for (int y = 0; y < 16; y++)
+								Assert.Equal(0, mirrored.GetPixel(x, y).A);
+						}
+					}
+				}
+				finally
+				{
+					Thread.CurrentThread.CurrentUICulture = uiCulture;
+				}
 			}
 		}
 
