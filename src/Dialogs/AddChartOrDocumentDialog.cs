@@ -225,7 +225,7 @@ namespace ANB_CaseManagement.Dialogs
 		private void AddChartOrDocumentDialog_Load(object sender, EventArgs e)
 		{
 			// Fire a <Space> key message into the queue
-			SendKeys.Send(Keys.Space.ToString());
+			SendKeys.Send(" ");
 		}
 	}
 }
