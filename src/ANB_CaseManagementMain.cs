@@ -177,10 +177,12 @@ namespace ANB_CaseManagement
 			{
 				if (File.Exists(Path.Combine(Path.GetTempPath(), kSettingsFileName)))
 				{
-					XML_DataReader reader = new XML_DataReader(kSettingsFileName);
-					m_sSolution = reader.GetElementAsString(Resources.xmlTokenSolution);
-					sLocation = reader.GetElementAsString(Resources.xmlTokenCaseManagerLocation);
-					sContextRoot = reader.GetElementAsString(Resources.xmlTokenWebServiceContextRoot);
+					using (XML_DataReader reader = new XML_DataReader(kSettingsFileName))
+					{
+						m_sSolution = reader.GetElementAsString(Resources.xmlTokenSolution);
+						sLocation = reader.GetElementAsString(Resources.xmlTokenCaseManagerLocation);
+						sContextRoot = reader.GetElementAsString(Resources.xmlTokenWebServiceContextRoot);
+					}
 				}
 			}
 			catch (XmlException ex)

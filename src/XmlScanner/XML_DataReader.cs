@@ -1,3 +1,4 @@
+using System;
 using System.Xml;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
@@ -6,7 +7,7 @@ using System.IO;
 namespace ANB_CaseManagement.XmlScanner
 {
 	[ClassInterface(ClassInterfaceType.None)]
-	class XML_DataReader
+	class XML_DataReader : IDisposable
 	{
 		private XmlReader mReader;
 		private bool mScanStarted;
@@ -23,6 +24,7 @@ namespace ANB_CaseManagement.XmlScanner
 			catch (XmlException e)
 			{
 				MessageBox.Show(e.ToString());
+				throw;
 			}
 		}
 
@@ -65,6 +67,14 @@ namespace ANB_CaseManagement.XmlScanner
 				iResult = mReader.ReadElementContentAsInt();
 
 			return iResult;
+		}
+
+		/// <summary>
+		/// Closes the file, which stays open from the constructor until then.
+		/// </summary>
+		public void Dispose()
+		{
+			mReader.Close();
 		}
 	}
 }
