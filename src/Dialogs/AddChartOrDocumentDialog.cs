@@ -188,10 +188,12 @@ namespace ANB_CaseManagement.Dialogs
 			if (dlgOpen.ShowDialog() == DialogResult.Cancel)
 			{
 				// Cancelled - no change; exit; do nothing
+				dlgOpen.Dispose();
 				return;
 			}
 
 			textBoxDocumentPath.Text = dlgOpen.FileName;
+			dlgOpen.Dispose();
 		}
 
 		private void buttonOK_Click(object sender, EventArgs e)

@@ -293,12 +293,14 @@ namespace ANB_CaseManagement.Dialogs
 
 			if (dlg.ShowDialog(this) == DialogResult.Cancel)
 			{
+				dlg.Dispose();
 				return;
 			}
 
 			// The comment is stored in mComment and sent only when GetCommentText returns a
 			// positive value.
 			int nAddResult = dlg.GetCommentText(out mComment);
+			dlg.Dispose();
 
 			if (nAddResult > 0)
 			{
