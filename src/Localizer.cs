@@ -388,10 +388,12 @@ namespace ANB_CaseManagement
 			if (oVal == null)
 			{
 				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "i2Shared registry value (" + sRegKeyNode + ") not found in node " + rSubKeyI2ICM.Name);
+				rSubKeyI2ICM.Close();
 				return null;
 			}
 
 			RegistryValueKind rvkInfo = rSubKeyI2ICM.GetValueKind(sRegKeyNode);
+			rSubKeyI2ICM.Close();
 
 			if (rvkInfo == RegistryValueKind.DWord)
 			{
@@ -430,10 +432,12 @@ namespace ANB_CaseManagement
 			if (oVal == null)
 			{
 				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "ANB registry value (" + sRegKeyNode + ") not found in node " + rSubKeyI2ICM.Name);
+				rSubKeyI2ICM.Close();
 				return null;
 			}
 
 			RegistryValueKind rvkInfo = rSubKeyI2ICM.GetValueKind(sRegKeyNode);
+			rSubKeyI2ICM.Close();
 
 			if (rvkInfo == RegistryValueKind.DWord)
 			{
@@ -538,7 +542,11 @@ namespace ANB_CaseManagement
 			for (Int32 i = 0; i < toolStripItemCollection.Count; i++)
 			{
 				ToolStripItem tsItem = toolStripItemCollection[i];
-				tsItem.Text = TranslateString(tsItem.Text);
+				// Menu items are translated once, in TranslateMenuItem below.
+				if (!(tsItem is ToolStripMenuItem))
+				{
+					tsItem.Text = TranslateString(tsItem.Text);
+				}
 
 				// Walk through the sub-menus
 				if (tsItem is ToolStripButton)
