@@ -83,8 +83,7 @@ namespace ANB_CaseManagement
 			}
 			catch (Exception ex)
 			{
-				string Message = ex.Message.ToString();
-				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + Message);
+				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + ex.Message);
 			}
 		}
 
@@ -107,8 +106,7 @@ namespace ANB_CaseManagement
 			}
 			catch (Exception ex)
 			{
-				string Message = ex.Message.ToString();
-				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + Message);
+				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + ex.Message);
 			}
 		}
 
@@ -245,8 +243,7 @@ namespace ANB_CaseManagement
 			}
 			catch (Exception ex)
 			{
-				String Message = ex.Message.ToString();
-				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + Message);
+				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + ex.Message);
 				return 0;
 			}
 
@@ -307,8 +304,7 @@ namespace ANB_CaseManagement
 			}
 			catch (Exception ex)
 			{
-				String Message = ex.Message.ToString();
-				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + Message);
+				ANB_CaseManagementMain.Debug_WriteLine(ANB_CaseManagementMain.anbDBG.bWriteDebugOutput, "  Exception: " + ex.Message);
 				return "";
 			}
 
