@@ -41,7 +41,7 @@ namespace ANB_CaseManagement.ListViews
 			{
 				int returnVal = -1;
 
-				if ((((ListViewItem)x).SubItems[col].Tag != null) && (((ListViewItem)x).SubItems[col].Tag.GetType() == DateTime.MaxValue.GetType()))
+				if ((((ListViewItem)x).SubItems[col].Tag != null) && (((ListViewItem)x).SubItems[col].Tag.GetType() == typeof(DateTime)))
 				{
 					returnVal = DateTime.Compare((DateTime)((ListViewItem)x).SubItems[col].Tag, (DateTime)((ListViewItem)y).SubItems[col].Tag);
 				}
@@ -123,7 +123,7 @@ namespace ANB_CaseManagement.ListViews
 			this.GridLines = false;
 			// Setting Sorting applies the built-in sort until a custom comparer is assigned.
 			this.Sorting = System.Windows.Forms.SortOrder.Ascending;
-			this.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listView1_ColumnClick);
+			this.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.CaseManagementListView_ColumnClick);
 
 		}
 
@@ -222,7 +222,7 @@ namespace ANB_CaseManagement.ListViews
 
 
 
-		private void listView1_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
+		private void CaseManagementListView_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
 		{
 			// Set the sortColumn to reverse sortOrder.
 			// Set the sort column to 0th based index of clicked column.
