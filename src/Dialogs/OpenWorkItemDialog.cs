@@ -63,7 +63,7 @@ namespace ANB_CaseManagement.Dialogs
 			if (string.Equals(sElementName, Localizer.TranslateString(Properties.Resources.icmTokenWorkItemOwner), StringComparison.OrdinalIgnoreCase))
 			{
 				// The owner and creator come from the case, not the task.
-				res = (cmcCurrentCase.CaseOwner);
+				res = cmcCurrentCase.CaseOwner;
 			}
 
 			if (string.Equals(sElementName, Localizer.TranslateString(Properties.Resources.icmTokenWorkItemDueDate), StringComparison.OrdinalIgnoreCase))
@@ -82,24 +82,24 @@ namespace ANB_CaseManagement.Dialogs
 
 			if (string.Equals(sElementName, Localizer.TranslateString(Properties.Resources.icmTokenCreator), StringComparison.OrdinalIgnoreCase))
 			{
-				res = (cmcCurrentCase.Creator);
+				res = cmcCurrentCase.Creator;
 			}
 
 			if (string.Equals(sElementName, Localizer.TranslateString(Properties.Resources.icmTokenWorkItemInstructions), StringComparison.OrdinalIgnoreCase))
 			{
-				res = (cmtCurrentTask.Instructions);
+				res = cmtCurrentTask.Instructions;
 			}
 
 			if (string.Equals(sElementName, Localizer.TranslateString(Properties.Resources.icmTokenWorkItemComment), StringComparison.OrdinalIgnoreCase))
 			{
-				res = (cmtCurrentTask.Comment);
+				res = cmtCurrentTask.Comment;
 			}
 
 			if (string.Equals(sElementName, Localizer.TranslateString(Properties.Resources.icmTokenWorkItemStatus), StringComparison.OrdinalIgnoreCase))
 			{
 				// The status result is not shown anywhere, because InitDialogControls discards the
 				// return value.
-				res = (cmtCurrentTask.Status).ToString();
+				res = cmtCurrentTask.Status.ToString();
 			}
 
 
@@ -161,10 +161,10 @@ namespace ANB_CaseManagement.Dialogs
 							// ReadToFollowing leaves the reader at EOF when the element is absent,
 							// so IsStartElement is false. In that case an empty string is returned
 							// rather than reading content.
-							bool bEmptyElement = reader.IsStartElement();
-							if (!bEmptyElement)
+							bool bElementFound = reader.IsStartElement();
+							if (!bElementFound)
 							{
-								return ""; // element was empty
+								return ""; // element was not found
 							}
 
 							sPotentialMatch = reader.ReadElementContentAsString();
@@ -173,9 +173,8 @@ namespace ANB_CaseManagement.Dialogs
 					}
 				}
 			}
-			catch (System.Xml.XmlException malformedXML)
+			catch (System.Xml.XmlException)
 			{
-				malformedXML.ToString();
 				return "";
 			}
 			return "";
