@@ -39,8 +39,7 @@ namespace ANB_CaseManagement.Dialogs
             Localizer.TranslateForm(this);
             // Keep this after TranslateForm: the case name is appended to whatever title the form
             // has by then.
-            string sText = this.Text + ": " + sCaseName;
-            this.Text = sText;
+            this.Text += ": " + sCaseName;
         }
 
         public int AddCasePropertyRow(string sName, string sValue)

@@ -123,7 +123,6 @@ namespace ANB_CaseManagement.Dialogs
 
         private void wBgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            BG_WorkerInfo wInfo = new BG_WorkerInfo(e.Argument);
             String arg = (String)e.Argument;
 
             e.Result = true;

@@ -15,10 +15,9 @@ namespace ANB_CaseManagement.XmlScanner
 		public XML_DataReader(string sFileName)
 		{
 			string path = Path.GetTempPath();
-			string tempXmlFile = sFileName;
 			try
 			{
-				mReader = XmlReader.Create(Path.Combine(path, tempXmlFile));
+				mReader = XmlReader.Create(Path.Combine(path, sFileName));
 				mScanStarted = false;
 			}
 			catch (XmlException e)
