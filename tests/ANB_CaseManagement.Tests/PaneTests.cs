@@ -12,10 +12,10 @@ using Xunit;
 namespace ANB_CaseManagement.Tests
 {
 	/// <summary>
-	/// Each job of the pane as the host drives it: its menu, then the pane and the dialogs, with
-	/// the server's state checked afterwards.
+	/// The pane and its dialogs as the host drives them through the menu, with the server's state
+	/// checked afterwards.
 	/// </summary>
-	public class JobTests
+	public class PaneTests
 	{
 		private static Ii2MenuItem Item(ANB_CaseManagementMain main, int nIndex)
 		{

@@ -14,7 +14,7 @@ using Xunit;
 namespace ANB_CaseManagement.Tests
 {
 	/// <summary>
-	/// The rules the jobs rest on: the conversion of the server's entities, the XML reading, and
+	/// The rules the pane and its dialogs rest on: the conversion of the server's entities, the XML reading, and
 	/// the controls' own drawing.
 	/// </summary>
 	public class RuleTests
